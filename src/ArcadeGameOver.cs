@@ -59,8 +59,8 @@ public class ArcadeGameOver : MonoBehaviour {
 			coffeeMuch = true;
 		}
 
-		// Adds the whole metres of this run to the mode total and raises the mode record if
-		// beaten, then saves once.
+		// Adds the whole metres of this run to the mode total and the global total and raises the
+		// mode record if beaten, then saves once.
 		if (normal) {
 			GlobalController.global.arcadeVariables.normal.nDistance += (int)ArcadeCityController.arcadeController.distance;
 			if ((int)ArcadeCityController.arcadeController.distance > GlobalController.global.arcadeVariables.normal.nMaxDistance)
@@ -74,6 +74,7 @@ public class ArcadeGameOver : MonoBehaviour {
 			if ((int)ArcadeCityController.arcadeController.distance > GlobalController.global.arcadeVariables.coffeeMuch.cMaxDistance)
 				GlobalController.global.arcadeVariables.coffeeMuch.cMaxDistance = ((int)ArcadeCityController.arcadeController.distance);
 		}
+		GlobalController.global.globalVariables.totalDistance += (int)ArcadeCityController.arcadeController.distance;
 		
 		GlobalController.global.Save ();
 	}
@@ -104,7 +105,7 @@ public class ArcadeGameOver : MonoBehaviour {
 		if (GUI.Button (new Rect ((Screen.width / 1.65f), (Screen.height / 2.5f) + (30f*verticalSpace), 221f*horizontalSpace, 221f*verticalSpace), giveUpButton)) {
 			GlobalController.global.Save();
 			AdsCallScript.adsCall.bannerView.Destroy();
-			Application.LoadLevel("Main Menu");
+			Application.LoadLevel("Main menu");
 		}
 		if (GUI.Button (new Rect ((Screen.width/2) - (221f*horizontalSpace/2f), (Screen.height / 2.5f) + (30f*verticalSpace), 221f*horizontalSpace, 221f*verticalSpace), leaderboardButton)) {
 			if(GlobalController.global.logedIn)

@@ -104,7 +104,7 @@ public class ArcadePause : MonoBehaviour {
 			Time.timeScale = 1f;
 			GlobalController.global.Save();
 			AdsCallScript.adsCall.bannerView.Destroy();
-			Application.LoadLevel("Main Menu");
+			Application.LoadLevel("Main menu");
 		}
 	}
 }

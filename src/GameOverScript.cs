@@ -151,7 +151,7 @@ public class GameOverScript : MonoBehaviour {
 		{
 			GlobalController.global.Save();
 			AdsCallScript.adsCall.bannerView.Destroy();
-			Application.LoadLevel("Main Menu");
+			Application.LoadLevel("Main menu");
 		}
 	}
 }

@@ -117,8 +117,7 @@ public class LevelCompleteScript : MonoBehaviour {
 		{
 			GlobalController.global.Save();
 			AdsCallScript.adsCall.bannerView.Destroy();
-			// This scene name is spelled "Main menu", while GameOverScript loads "Main Menu"; the
-			// name is used exactly as written here.
+			// The menu level is "Main menu", spelled the same on every screen that leaves to it.
 			Application.LoadLevel("Main menu");
 		}
     }

@@ -25,6 +25,7 @@ public class Platformer2DUserControl : MonoBehaviour
 				Instantiate(gameOverScreen, gameObject.transform.position, Quaternion.identity);				// Instantiate the game over screen
 				gameOver = true;
 				ControllerScript.cityController.gameOver = true;
+				character.gameOver = true;
 			}
 			Destroy(gameObject, 1);
 		}

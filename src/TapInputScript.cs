@@ -34,10 +34,10 @@ public class TapInputScript : MonoBehaviour {
 		if(press) {
 			
 			if(actualTime <= waitTimes[0]) {
-				ArcadeTopStuff.topInstance.impulseSize+=20f;
+				AddImpulse(20f);
 			}
 			else if(actualTime <= waitTimes[1]) {
-				ArcadeTopStuff.topInstance.impulseSize+=5f;
+				AddImpulse(5f);
 			}
 			
 			actualTime = 0f;
@@ -49,15 +49,26 @@ public class TapInputScript : MonoBehaviour {
 			// Drains 10 per frame, not per second, so the loss depends on frame rate; after 3 s
 			// idle the drain stops.
 			if(actualTime >= waitTimes[2] && actualTime < waitTimes[3]) {
-				ArcadeTopStuff.topInstance.impulseSize-=10f;
+				AddImpulse(-10f);
 			}
 		}
+	}
+	
+	/// <summary>
+	/// The story level "City" has its own tap bar and pause button; every other level uses the
+	/// arcade ones.
+	/// </summary>
+	private void AddImpulse(float amount) {
+		if(Application.loadedLevelName == "City")
+			CityTopStuff.topInstance.impulseSize+=amount;
+		else
+			ArcadeTopStuff.topInstance.impulseSize+=amount;
 	}
 	
 	private void OnGUI() {
 		screenSpace = new Rect(0f, 0f, Screen.width, Screen.height);
 		
-		if(ArcadePauseButton.pause.press == 0)
+		if((Application.loadedLevelName == "City" ? PauseButton.pause.press : ArcadePauseButton.pause.press) == 0)
 		{
 			foreach(Touch touch in Input.touches) {
 				if(screenSpace.Contains(touch.position)) {
