@@ -25,6 +25,7 @@ namespace UnityEngine
 		static string pendingLevel;
 		static double accumulator;
 		internal static double time;
+		static int frameCount;
 		internal static bool inFixedStep;
 		internal static Input.State pending = new Input.State();
 
@@ -43,7 +44,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects.ToList()) Finish(g);
 			objects.Clear(); coroutines.Clear(); doomed.Clear(); dying.Clear(); touching.Clear(); Log.Clear(); Drawn.Clear();
-			pendingLevel = null; accumulator = 0; time = 0; frameLength = FixedStep; OnLevelLoad = null;
+			pendingLevel = null; accumulator = 0; time = 0; frameCount = 0; frameLength = FixedStep; OnLevelLoad = null;
 			pending = new Input.State(); Input.current = new Input.State();
 			Time.timeScale = 1; Screen.SetResolution(1920, 1080, true); GUI.skin = null;
 			Application.loadedLevelName = "";
@@ -77,6 +78,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			time += frameLength * Time.timeScale;
+			frameCount++;
 			Input.current = pending;
 			pending = new Input.State();
 			StartScripts();
@@ -91,7 +93,7 @@ namespace UnityEngine
 			}
 			Call("Update");
 			foreach (Coroutine c in coroutines.ToList())
-				if (coroutines.Contains(c) && time >= c.resumeAt - 1e-6) Resume(c);
+				if (coroutines.Contains(c) && frameCount > c.frame && time >= c.resumeAt - 1e-6) Resume(c);
 			GUI.Begin();
 			Call("OnGUI");
 			Drawn = GUI.drawn;
@@ -171,7 +173,8 @@ namespace UnityEngine
 		static void Resume(Coroutine c)
 		{
 			if (!Alive(c.owner) || !c.routine.MoveNext()) { coroutines.Remove(c); return; }
-			c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : time + 1e-9;
+			c.frame = frameCount;
+			c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : time;
 		}
 
 		internal static void Destroy(Object obj, float seconds)

@@ -209,6 +209,7 @@ namespace UnityEngine
 		internal string name;
 		internal IEnumerator routine;
 		internal double resumeAt;
+		internal int frame;
 	}
 
 	public sealed class WaitForSeconds
