@@ -68,37 +68,20 @@ public class ArcadeCamaronMovement : MonoBehaviour {
 		if((int)speed > ArcadeCityController.arcadeController.maxRPS)
 			ArcadeCityController.arcadeController.maxRPS = (int)speed;
 		int maxRPS = ArcadeCityController.arcadeController.maxRPS;
+		string mode = ArcadeCityController.arcadeController.mode;
+		Arcade records = GlobalController.global.arcadeVariables;
 
-		if(ArcadeCityController.arcadeController.mode == "Normal")
-		{
-			if(maxRPS > GlobalController.global.arcadeVariables.normal.nMaxRPS)
-			{
-				GlobalController.global.arcadeVariables.normal.nMaxRPS = maxRPS;
-				if(maxRPS > GlobalController.global.globalVariables.maxRPS)
-					GlobalController.global.globalVariables.maxRPS = maxRPS;
-				GlobalController.global.Save();
-			}
-		}
-		else if(ArcadeCityController.arcadeController.mode == "Inverted")
-		{
-			if(maxRPS > GlobalController.global.arcadeVariables.inverted.iMaxRPS)
-			{
-				GlobalController.global.arcadeVariables.inverted.iMaxRPS = maxRPS;
-				if(maxRPS > GlobalController.global.globalVariables.maxRPS)
-					GlobalController.global.globalVariables.maxRPS = maxRPS;
-				GlobalController.global.Save();
-			}
-		}
-		else if(ArcadeCityController.arcadeController.mode == "Coffee Much")
-		{
-			if(maxRPS > GlobalController.global.arcadeVariables.coffeeMuch.cMaxRPS)
-			{
-				GlobalController.global.arcadeVariables.coffeeMuch.cMaxRPS = maxRPS;
-				if(maxRPS > GlobalController.global.globalVariables.maxRPS)
-					GlobalController.global.globalVariables.maxRPS = maxRPS;
-				GlobalController.global.Save();
-			}
-		}
+		if(mode == "Normal" && maxRPS > records.normal.nMaxRPS)
+			records.normal.nMaxRPS = maxRPS;
+		else if(mode == "Inverted" && maxRPS > records.inverted.iMaxRPS)
+			records.inverted.iMaxRPS = maxRPS;
+		else if(mode == "Coffee Much" && maxRPS > records.coffeeMuch.cMaxRPS)
+			records.coffeeMuch.cMaxRPS = maxRPS;
+		else
+			return;
+		if(maxRPS > GlobalController.global.globalVariables.maxRPS)
+			GlobalController.global.globalVariables.maxRPS = maxRPS;
+		GlobalController.global.Save();
 	}
 
 	public float getH()
