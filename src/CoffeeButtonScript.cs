@@ -18,6 +18,20 @@ public class CoffeeButtonScript : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// A tap or left click on this button's collider uses a coffee, found the way ChangeSideButton
+	/// finds its own taps; nothing else in the story run calls UseCoffee.
+	/// </summary>
+	private void Update() {
+		if(Input.GetMouseButtonDown(0)) {
+			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Collider2D hit = Physics2D.OverlapPoint(new Vector2(wp.x, wp.y));
+			if(hit && hit.gameObject == gameObject) {
+				UseCoffee();
+			}
+		}
+	}
+	
+	/// <summary>
 	/// Does nothing with no coffee; otherwise plays effects, boosts speed by 10, spends one coffee
 	/// and records it for achievement 4.
 	/// </summary>

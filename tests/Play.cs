@@ -31,7 +31,8 @@ public abstract class Play
 	protected static GameObject Prefab<T>(string name, Action<T> setup = null) where T : Component
 	{
 		GameObject go = Engine.Prefab(name);
-		setup?.Invoke(go.AddComponent<T>());
+		T c = go.AddComponent<T>();
+		setup?.Invoke(c);
 		return go;
 	}
 
