@@ -15,6 +15,23 @@ public class BattleCoffeeButon : MonoBehaviour {
 		midAnim = middleground.GetComponent<Animator>();
 	}
 
+	/// <summary>
+	/// A tap or left click on this button's collider uses a coffee, as CoffeeButtonScript does in
+	/// the story run; nothing else in the battle calls UseCoffee.
+	/// </summary>
+	void Update()
+	{
+		if(Input.GetMouseButtonDown(0))
+		{
+			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Collider2D hit = Physics2D.OverlapPoint(new Vector2(wp.x, wp.y));
+			if(hit && hit.gameObject == gameObject)
+			{
+				UseCoffee();
+			}
+		}
+	}
+
 	public void UseCoffee()
 	{
 		// Does nothing when no coffee is left.
