@@ -186,6 +186,28 @@ public class CityTests : Play
 	}
 
 	[Fact]
+	public void SpeedTiersUnlockAtTheirExactShownRpsAndFireShowsAboveNinety()
+	{
+		City(2);
+		SpeedAchievements tiers = Add<SpeedAchievements>("Speed Achievements");
+		ParticleSystem fire = Add<FireScript>("Fire", f => f.gameObject.AddComponent<ParticleSystem>()).particleSystem;
+		Frames();
+		Assert.False(fire.enableEmission);
+		// Tough divides by 2: 102 shows 51, past the first tier but not on it.
+		SpeedRegulatorScript.spdRegul.SpeedModifier(87);
+		Frames();
+		Assert.True(fire.enableEmission);
+		Assert.Null(GlobalController.global.globalVariables.unlocks);
+		foreach (float change in new[] { -2f, 200, 300 })
+		{
+			SpeedRegulatorScript.spdRegul.SpeedModifier(change);
+			Frames();
+		}
+		Assert.Equal(new[] { 3, 17, 19 }, Saved().unlocks);
+		Assert.False(tiers.enabled);
+	}
+
+	[Fact]
 	public void CamSpeedStopsAtTheDifficultyLimitWhileTheRealSpeedGoesOn()
 	{
 		City(4);

@@ -29,8 +29,6 @@ namespace GoogleMobileAds.Api
 	{
 		public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
-		public readonly string unitId;
-		protected Ad(string unitId) { this.unitId = unitId; }
 
 		public void LoadAd(AdRequest request) =>
 			AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "no ad network is reachable here" });
@@ -40,7 +38,7 @@ namespace GoogleMobileAds.Api
 	{
 		/// <summary>"created", "shown", "hidden" or "destroyed".</summary>
 		public string state = "created";
-		public BannerView(string unitId, AdSize size, AdPosition position) : base(unitId) { }
+		public BannerView(string unitId, AdSize size, AdPosition position) { }
 		public void Show() => state = "shown";
 		public void Hide() => state = "hidden";
 		public void Destroy() => state = "destroyed";
@@ -48,7 +46,7 @@ namespace GoogleMobileAds.Api
 
 	public sealed class InterstitialAd : Ad
 	{
-		public InterstitialAd(string unitId) : base(unitId) { }
+		public InterstitialAd(string unitId) { }
 		public bool IsLoaded() => false;
 		public void Show() { }
 	}

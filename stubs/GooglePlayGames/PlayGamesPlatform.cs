@@ -12,7 +12,6 @@ namespace GooglePlayGames
 		public static PlayGamesPlatform Instance { get; private set; } = new PlayGamesPlatform();
 		/// <summary>Set by a test to make the next sign-ins fail.</summary>
 		public bool failSignIn;
-		public bool authenticated { get; private set; }
 		public readonly Dictionary<string, List<long>> scores = new Dictionary<string, List<long>>();
 
 		/// <summary>Makes this the platform that Social uses.</summary>
@@ -28,9 +27,8 @@ namespace GooglePlayGames
 
 		public void Authenticate(Action<bool> callback)
 		{
-			authenticated = !failSignIn;
-			Debug.Log("Play Games sign-in " + (authenticated ? "succeeded" : "failed"));
-			callback(authenticated);
+			Debug.Log("Play Games sign-in " + (failSignIn ? "failed" : "succeeded"));
+			callback(!failSignIn);
 		}
 
 		public void ReportScore(long score, string board, Action<bool> callback)

@@ -23,7 +23,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => !IsNull(o);
 		public override bool Equals(object o) => o is Object u ? this == u : o == null && IsNull(this);
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name;
 
 		/// <summary>Copies a GameObject (or a component's GameObject) with its children and components, wakes the copy's scripts and returns it.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
