@@ -104,7 +104,7 @@ namespace UnityEngine
 		{
 			for (int pass = 0; pass < 10; pass++)
 			{
-				List<MonoBehaviour> fresh = Scripts().Where(m => !m.started && m.enabled).ToList();
+				List<MonoBehaviour> fresh = Scripts().Where(m => !m.started && m.enabled && Alive(m)).ToList();
 				if (fresh.Count == 0) return;
 				foreach (MonoBehaviour m in fresh) if (Alive(m)) EnsureStarted(m);
 			}
