@@ -110,14 +110,6 @@ public class CityTests : Play
 			setup?.Invoke(c);
 		}, cam.gameObject);
 
-	static Vector2 Pixel(Vector3 world)
-	{
-		Camera c = Camera.main;
-		float h = c.orthographicSize, w = h * Screen.width / Screen.height;
-		Vector3 p = c.transform.position;
-		return new Vector2((world.x - p.x + w) / (2 * w) * Screen.width, (world.y - p.y + h) / (2 * h) * Screen.height);
-	}
-
 	/// <summary>Quick taps, a click every frame, until done.</summary>
 	static void Taps(Func<bool> done)
 	{

@@ -65,12 +65,6 @@ public class ExtrasTests : Play
 		Frames(100);
 	}
 
-	static void Click(GUI.Drawn d)
-	{
-		Engine.Click(d.rect.x + d.rect.width / 2, Screen.height - (d.rect.y + d.rect.height / 2));
-		Frames();
-	}
-
 	[Fact]
 	public void MenuSlidesEachPageInAndBackAndLeaves()
 	{

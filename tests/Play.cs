@@ -38,7 +38,6 @@ public abstract class Play
 
 	protected static Texture2D Tex(string name) => new Texture2D(name);
 	protected static Texture2D[] Texes(params string[] names) => names.Select(Tex).ToArray();
-	protected static GUISkin Skin(string name) => new GUISkin(name);
 
 	/// <summary>The loading scene's persistent objects: the save holder and the ads owner.</summary>
 	protected static GlobalController Global(string language = "English")
@@ -65,9 +64,10 @@ public abstract class Play
 	protected static bool Shows(string content) => Drawn(content) != null;
 
 	/// <summary>Clicks the middle of the GUI element drawn with that text or texture, then runs a frame.</summary>
-	protected static void ClickGui(string content)
+	protected static void ClickGui(string content) => Click(Drawn(content) ?? throw new Exception("not on screen: " + content));
+
+	protected static void Click(GUI.Drawn d)
 	{
-		GUI.Drawn d = Drawn(content) ?? throw new Exception("not on screen: " + content);
 		Engine.Click(d.rect.x + d.rect.width / 2, Screen.height - (d.rect.y + d.rect.height / 2));
 		Engine.Frame();
 	}
@@ -92,10 +92,17 @@ public abstract class Play
 	/// <summary>Taps the world point through the main camera, then runs a frame.</summary>
 	protected static void Tap(Vector3 world, int button = 0)
 	{
+		Vector2 p = Pixel(world);
+		Engine.Click(p.x, p.y, button);
+		Engine.Frame();
+	}
+
+	/// <summary>The screen point (origin bottom left) where the main camera shows a world point.</summary>
+	protected static Vector2 Pixel(Vector3 world)
+	{
 		Camera cam = Camera.main;
 		float h = cam.orthographicSize, w = h * Screen.width / Screen.height;
 		Vector3 c = cam.transform.position;
-		Engine.Click((world.x - c.x + w) / (2 * w) * Screen.width, (world.y - c.y + h) / (2 * h) * Screen.height, button);
-		Engine.Frame();
+		return new Vector2((world.x - c.x + w) / (2 * w) * Screen.width, (world.y - c.y + h) / (2 * h) * Screen.height);
 	}
 }
