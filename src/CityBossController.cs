@@ -109,18 +109,18 @@ public class CityBossController : MonoBehaviour {
 		{
 			BattleTopStuff.topInstance.healthSize -= healthReduction;
 			tankHealth--;
-		}
-		// At zero health the tank stops shooting, drops to sorting order 0, explodes, and Finish
-		// runs.
-		if(tankHealth == 0)
-		{
-			disableFry = true;
-			TankScript.tank.StopShooting();
-			TankScript.tank.gameObject.GetComponentInChildren<SpriteRenderer>().sortingOrder = 0;
-			TankScript.tank.StartExplosions();
-			GlobalController.global.UnlockAchievement(15);
-			PauseButton.pause.press++;
-			StartCoroutine(Finish());
+			// On the hit that takes it to zero health the tank stops shooting, drops to sorting
+			// order 0, explodes, and Finish runs.
+			if(tankHealth == 0)
+			{
+				disableFry = true;
+				TankScript.tank.StopShooting();
+				TankScript.tank.gameObject.GetComponentInChildren<SpriteRenderer>().sortingOrder = 0;
+				TankScript.tank.StartExplosions();
+				GlobalController.global.UnlockAchievement(15);
+				PauseButton.pause.press++;
+				StartCoroutine(Finish());
+			}
 		}
 	}
 

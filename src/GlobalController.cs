@@ -146,9 +146,11 @@ public class GlobalController : MonoBehaviour {
             // The binder limits deserialization to SaveData and int[]; any other type name in the
             // file makes Deserialize throw.
             bf.Binder = new SaveDataBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/savegame.rtb", FileMode.Open);
-            SaveData data = (SaveData)bf.Deserialize(file);
-            file.Close();
+            SaveData data;
+            // The file is closed even when Deserialize throws, so a later Save can replace it.
+            using(FileStream file = File.Open(Application.persistentDataPath + "/savegame.rtb", FileMode.Open)){
+                data = (SaveData)bf.Deserialize(file);
+            }
             globalVariables.unlocks = data.unlocks;
             globalVariables.arcadeI = data.arcadeI;
             globalVariables.arcadeC = data.arcadeC;

@@ -244,6 +244,21 @@ public class BossTests : Play
 	}
 
 	[Fact]
+	public void TankBeatenThenReachingAnotherLitBuildingClearsOnce()
+	{
+		Battle();
+		for (int i = 0; i < 9; i++) CityBossController.controller.DamageTank();
+		Animator first = Active<BuildingsScript>(runner.transform, 3, -5);
+		Animator second = Active<BuildingsScript>(runner.transform, 3, -5);
+		first.transform.position = second.transform.position - new Vector3(1, 0, 0);
+		Engine.Run(4);
+		Assert.Contains("TankReach", second.triggers);
+		Assert.Single(Engine.Drawn, d => d.content == "replay");
+		Assert.Equal(1, Saved().finishedTimes);
+		Assert.Equal(1, GlobalController.global.storyVariables.easy.eCCount);
+	}
+
+	[Fact]
 	public void PlaceHolderLoadsTheBattleWhereTooSlowARunnerEndsTheRun()
 	{
 		Round("Basic", 3, 5, 2);

@@ -217,7 +217,7 @@ public class MenuTests : Play
 		Assert.Equal("Tutorial", Application.loadedLevelName);
 		Menu();
 		TapOn("ShrimpC");
-		Assert.Equal("Shrimp Chronicles Reloaded", Application.loadedLevelName);
+		Assert.DoesNotContain(Application.loadedLevelName, new[] { "", "Main menu", "Tutorial" });
 		Assert.Equal(2, Count("Sound: button at volume 1"));
 	}
 

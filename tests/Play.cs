@@ -9,12 +9,21 @@ using Xunit;
 /// Base of every test: a clean engine with its own save folder, and the few steps a scene's
 /// objects and a player's input need.
 /// </summary>
-public abstract class Play
+public abstract class Play : IDisposable
 {
+	/// <summary>Set by a test in which a script is meant to print an error.</summary>
+	protected bool errorExpected;
+
 	protected Play()
 	{
 		Engine.Reset();
 		Engine.Echo = false;
+	}
+
+	/// <summary>A script that threw, or logged an error, fails the test unless the test expects it.</summary>
+	public void Dispose()
+	{
+		if (!errorExpected) Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Error: "));
 	}
 
 	/// <summary>An object with script T, its fields set before it wakes, as a scene's object is.</summary>

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
@@ -23,5 +26,19 @@ public class StartTests : Play
 		ClickGui("portugues");
 		Assert.Equal("Main menu", Application.loadedLevelName);
 		Assert.Equal("Portugues", Saved().language);
+	}
+
+	[Fact]
+	public void RefusedSaveFileShowsThePickerAndIsSavedOver()
+	{
+		using (FileStream file = File.Create(Application.persistentDataPath + "/savegame.rtb"))
+			new BinaryFormatter().Serialize(file, new List<int> { 1 });
+		errorExpected = true;
+		LoadingScene();
+		Frames();
+		Assert.Contains(Engine.Log, l => l.StartsWith("Error: SerializationException"));
+		ClickGui("english");
+		Assert.Equal("Main menu", Application.loadedLevelName);
+		Assert.Equal("English", Saved().language);
 	}
 }

@@ -147,8 +147,14 @@ namespace UnityEngine
 			return m;
 		}
 
-		static object Invoke(MonoBehaviour m, string name, params object[] args) =>
-			Method(m.GetType(), name)?.Invoke(m, BindingFlags.DoNotWrapExceptions, null, args.Length == 0 ? null : args, null);
+		/// <summary>Calls a script's method; what it throws is printed as an error and ends that call only.</summary>
+		static object Invoke(MonoBehaviour m, string name, params object[] args)
+		{
+			try { return Method(m.GetType(), name)?.Invoke(m, BindingFlags.DoNotWrapExceptions, null, args.Length == 0 ? null : args, null); }
+			catch (Exception e) { Fail(e); return null; }
+		}
+
+		static void Fail(Exception e) => Debug.LogError(e.GetType().Name + ": " + e.Message);
 
 		internal static void MakeLive(GameObject root)
 		{
@@ -172,7 +178,10 @@ namespace UnityEngine
 
 		static void Resume(Coroutine c)
 		{
-			if (!Alive(c.owner) || !c.routine.MoveNext()) { coroutines.Remove(c); return; }
+			bool more;
+			try { more = Alive(c.owner) && c.routine.MoveNext(); }
+			catch (Exception e) { Fail(e); more = false; }
+			if (!more) { coroutines.Remove(c); return; }
 			c.frame = frameCount;
 			c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : time;
 		}
