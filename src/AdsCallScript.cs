@@ -45,8 +45,9 @@ public class AdsCallScript : MonoBehaviour {
 	public void RequestInterstitial(){
 		string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		
-		// Replaces any earlier interstitial; ShowInterstitial needs this to have been called
-		// first, or interstitial is null.
+		// Destroys and replaces any earlier interstitial; until this is first called, interstitial
+		// is null and ShowInterstitial skips it.
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(adUnitId);
 		
 		interstitial.AdLoaded += HandleInterstitialLoaded;
@@ -66,7 +67,7 @@ public class AdsCallScript : MonoBehaviour {
 	public void ShowInterstitial(){
 		// IsLoaded guards against showing before the asynchronous load has finished; an unready ad
 		// is skipped, not queued.
-		if (interstitial.IsLoaded()){
+		if (interstitial != null && interstitial.IsLoaded()){
 			interstitial.Show();
 		} else {
 			print("Interstitial is not ready yet.");

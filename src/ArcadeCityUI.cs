@@ -31,8 +31,8 @@ public class ArcadeCityUI : MonoBehaviour {
 	void Start () {	}
 
 	void Update(){
-		// After a drink the button stays locked for 0.2 s so one held touch does not spend several
-		// drinks.
+		// After a drink the button stays locked for 0.2 s; only a touch's first frame drinks, so one
+		// held touch does not spend several drinks.
 		if(!coffeeEnabled){
 			restoreTime += Time.deltaTime;
 			if(restoreTime > waitTime){
@@ -56,7 +56,7 @@ public class ArcadeCityUI : MonoBehaviour {
 			// Touch y counts from the bottom and GUI y from the top, so it is flipped before the
 			// hit test.
 			if(UIStuff[0].Contains(new Vector2(touch.position.x, Screen.height - touch.position.y))){
-				if(coffeeEnabled){
+				if(coffeeEnabled && touch.phase == TouchPhase.Began){
 					ArcadeCoffeeButton.coffeeButton.UseCoffee();
 					coffeeEnabled = false;
 				}

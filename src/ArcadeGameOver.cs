@@ -5,6 +5,7 @@ public class ArcadeGameOver : MonoBehaviour {
 	public GUISkin gameOverSkin;
 	public Texture2D gameOverSkinESP;
 	public Texture2D gameOverSkinBR;
+	public Texture2D gameOverSkinENG;
 	public Texture2D[] mode;
 	public Texture2D[] modeESP;
 	public Texture2D coffeeModeBR;
@@ -81,11 +82,13 @@ public class ArcadeGameOver : MonoBehaviour {
 	
 	void OnGUI(){
 		GUI.skin = gameOverSkin;
-		// Language picks the box background each frame; other languages keep the skin's default.
+		// Language picks the box background each frame; other languages keep the skin's current one.
 		if (GlobalController.global.globalVariables.language == "Espanol")
 			GUI.skin.box.normal.background = gameOverSkinESP;
 		if(GlobalController.global.globalVariables.language == "Portugues")
 			GUI.skin.box.normal.background = gameOverSkinBR;
+		if(GlobalController.global.globalVariables.language == "English")
+			GUI.skin.box.normal.background = gameOverSkinENG;
 		GUI.skin.label.fontSize = (int)(34f*horizontalSpace);
 		GUI.skin.button.fontSize = (int)(80f*horizontalSpace);
 		GUI.Box(new Rect(Screen.width/6, Screen.height/6, Screen.width*2/3, Screen.height*2/3), "");

@@ -5,6 +5,7 @@ public class ArcadePause : MonoBehaviour {
 	public GUISkin pauseSkin;
 	public Texture2D pauseSkinESP;
 	public Texture2D pauseSkinBR;
+	public Texture2D pauseSkinENG;
 	public Texture2D[] mode;
 	public Texture2D[] modeESP;
 	public Texture2D coffeeModeBR;
@@ -62,6 +63,8 @@ public class ArcadePause : MonoBehaviour {
 			GUI.skin.box.normal.background = pauseSkinESP;
 		if(GlobalController.global.globalVariables.language == "Portugues")
 			GUI.skin.box.normal.background = pauseSkinBR;
+		if(GlobalController.global.globalVariables.language == "English")
+			GUI.skin.box.normal.background = pauseSkinENG;
 		GUI.skin.label.fontSize = (int)(34f*horizontalSpace);
 		GUI.skin.button.fontSize = (int)(80f*horizontalSpace);
 		GUI.Box(new Rect(Screen.width/6, Screen.height/6, Screen.width*2/3, Screen.height*2/3), "");

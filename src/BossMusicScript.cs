@@ -7,8 +7,7 @@ public class BossMusicScript : MonoBehaviour {
 	void Awake()
 	{
 		bossMusic = this;
-		// The object survives scene loads. Outside the City scene, only this component is
-		// disabled.
+		// The object survives scene loads. Outside the City scene it is destroyed, music and all.
 		DontDestroyOnLoad(gameObject);
 	}
 
@@ -17,7 +16,7 @@ public class BossMusicScript : MonoBehaviour {
 	{
 		if(Application.loadedLevelName != "City")
 		{
-			bossMusic.enabled = false;
+			Destroy(gameObject);
 		}
 	}
 }

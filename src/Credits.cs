@@ -89,6 +89,7 @@ public class Credits : MonoBehaviour {
 			// Slides this page out and the main menu back in at the same time.
 			moveAway = true;
 			MainButtonsScript.controller.moveBack = true;
+			MainButtonsScript.controller.moveAway = false;
 		}
 	}
 }

@@ -74,6 +74,7 @@ public class GameOverScript : MonoBehaviour {
 			}
 		} else {
 			if(CityBossController.controller.difficulty == "Easy"){
+				easy = true;
 				if(GlobalController.global.globalVariables.language == "Espanol" || GlobalController.global.globalVariables.language == "Portugues"){
 					difficultySelect = difficultyESP[0];
 				} else {
@@ -81,12 +82,14 @@ public class GameOverScript : MonoBehaviour {
 				}
 				
 			} else if(CityBossController.controller.difficulty == "Basic") {
+				basic = true;
 				if(GlobalController.global.globalVariables.language == "Espanol" || GlobalController.global.globalVariables.language == "Portugues"){
 					difficultySelect = difficultyESP[1];
 				} else {
 					difficultySelect = difficulty[1];
 				}
             } else {
+				tough = true;
 				if(GlobalController.global.globalVariables.language == "Espanol" || GlobalController.global.globalVariables.language == "Portugues"){
 					difficultySelect = difficultyESP[2];
 				} else {

@@ -8,6 +8,7 @@ public class LevelCompleteScript : MonoBehaviour {
 	public GUISkin lvlCompleteSkin;
 	public Texture2D lvlCompleteSkinESP;
 	public Texture2D lvlCompleteSkinBR;
+	public Texture2D lvlCompleteSkinENG;
 	
 	public Texture2D[] difficulty;
 	public Texture2D[] difficultyESP;
@@ -81,11 +82,13 @@ public class LevelCompleteScript : MonoBehaviour {
 	
 	void OnGUI(){
         GUI.skin = lvlCompleteSkin;
-        // There is no English branch here, so English and null keep the skin's default background.
+        // A null language keeps the skin's current background.
         if(GlobalController.global.globalVariables.language == "Espanol"){
         	GUI.skin.box.normal.background = lvlCompleteSkinESP;
         } else if(GlobalController.global.globalVariables.language == "Portugues"){
         	GUI.skin.box.normal.background = lvlCompleteSkinBR;
+        } else if(GlobalController.global.globalVariables.language == "English"){
+        	GUI.skin.box.normal.background = lvlCompleteSkinENG;
         }
 		GUI.skin.label.fontSize = (int) (34 * horizontalSpace);
 		GUI.skin.button.fontSize = (int)(80 * horizontalSpace);

@@ -40,9 +40,8 @@ public class MainButtonsScript : MonoBehaviour {
 		buttonsLeft[3] = Screen.width / 2 + (space * horizontalSpace);
 		buttonsTop[3] = Screen.height / 2 + (space * verticalSpace);
 		buttonsLeft[4] = 0;
-		// Uses horizontalSpace for a vertical offset, so the back button sits 180 pixels scaled by
-		// width from the bottom.
-		buttonsTop[4] = Screen.height - (mainBackButton * horizontalSpace);
+		// The back button's top sits its own scaled height above the bottom.
+		buttonsTop[4] = Screen.height - (mainBackButton * verticalSpace);
 		// Any language other than Espanol or Portugues falls back to English; each array needs at
 		// least five textures.
 		if (GlobalController.global.globalVariables.language == "Espanol") {
@@ -78,27 +77,32 @@ public class MainButtonsScript : MonoBehaviour {
 		GUI.Box (new Rect (boxPos, 0, Screen.width, Screen.height), string.Empty);
 		
 		if (GUI.Button (new Rect (buttonsLeft[0], buttonsTop[0], mainButtonsWidth*horizontalSpace, mainButtonsHeight*verticalSpace), mainButtons[0])) {
-			// Each menu button slides this page out while the target page slides in.
+			// Each menu button slides this page out while the target page slides in, turning it
+			// around if it is still leaving.
 			moveAway = true;
 			Page1.page1.moveBack = true;
+			Page1.page1.moveAway = false;
 			SoundEffectsHelper.Instance.MakeButtonSound ();
 		}
 		
 		if (GUI.Button (new Rect (buttonsLeft[1], buttonsTop[1], mainButtonsWidth*horizontalSpace, mainButtonsHeight*verticalSpace), mainButtons[1])) { 
 			moveAway = true;
 			StatsScript.stats.moveBack = true;
+			StatsScript.stats.moveAway = false;
 			SoundEffectsHelper.Instance.MakeButtonSound ();
 		}
 		
 		if (GUI.Button (new Rect (buttonsLeft[2], buttonsTop[2], mainButtonsWidth*horizontalSpace, mainButtonsHeight*verticalSpace), mainButtons[2])) { 
 			moveAway = true;
 			Options.options.moveBack = true;
+			Options.options.moveAway = false;
 			SoundEffectsHelper.Instance.MakeButtonSound ();
 		}
 		
 		if (GUI.Button (new Rect (buttonsLeft[3], buttonsTop[3], mainButtonsWidth*horizontalSpace, mainButtonsHeight*verticalSpace), mainButtons[3])) { 
 			moveAway = true;
 			Credits.credits.moveBack = true;
+			Credits.credits.moveAway = false;
 			SoundEffectsHelper.Instance.MakeButtonSound ();
 		}
 		

@@ -207,6 +207,7 @@ public class Options : MonoBehaviour {
 			SoundEffectsHelper.Instance.MakeTurnPageSound();
 			moveAway = true;
 			MainButtonsScript.controller.moveBack = true;
+			MainButtonsScript.controller.moveAway = false;
 		}
 	}
 }

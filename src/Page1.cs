@@ -9,6 +9,7 @@ public class Page1 : MonoBehaviour {
 	public GUISkin page1Skin;
 	public Texture2D page1SkinESP;
 	public Texture2D page1SkinBR;
+	public Texture2D page1SkinENG;
 	public Texture2D[] achievements;
 	public Texture2D[] achievementsENG;
 	public Texture2D[] achievementsESP;
@@ -189,13 +190,13 @@ public class Page1 : MonoBehaviour {
 
 	void OnGUI (){
 		GUI.skin = page1Skin;
-		// English has no branch, so it keeps whatever background the page1Skin asset already
-		// holds. Because the skin asset is shared, an earlier Spanish or Portuguese assignment
-		// would also remain.
+		// The skin asset is shared, so each language sets its own background.
 		if (GlobalController.global.globalVariables.language == "Espanol") {
 			GUI.skin.box.normal.background = page1SkinESP;
 		} else if (GlobalController.global.globalVariables.language == "Portugues") {
 			GUI.skin.box.normal.background = page1SkinBR;
+		} else if (GlobalController.global.globalVariables.language == "English") {
+			GUI.skin.box.normal.background = page1SkinENG;
 		}
 		GUI.Box (new Rect(boxPos, 0, Screen.width, Screen.height), "");
 		// A null slot means the achievement is unlocked, and that tile is skipped.
@@ -233,12 +234,14 @@ public class Page1 : MonoBehaviour {
 			SoundEffectsHelper.Instance.MakeTurnPageSound();
 			moveAway = true;
 			MainButtonsScript.controller.moveBack = true;
+			MainButtonsScript.controller.moveAway = false;
 		}
 		if (GUI.Button (new Rect (forwardLeft, buttonsTop, 92 * horizontalSpace, 151 * verticalSpace), forwardButton)) {
 			SoundEffectsHelper.Instance.MakeTurnPageSound();
 			// Page1 slides left while Page2 slides in from its off-screen start on the right.
 			nextPage = true;
 			Page2.page2.moveBack = true;
+			Page2.page2.moveAway = false;
 		}
 	}
 }

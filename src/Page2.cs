@@ -9,6 +9,7 @@ public class Page2 : MonoBehaviour {
 	public GUISkin page2Skin;
 	public Texture2D page2SkinESP;
 	public Texture2D page2SkinBR;
+	public Texture2D page2SkinENG;
 	public Texture2D[] achievements;
 	public Texture2D[] achievementsENG;
 	public Texture2D[] achievementsESP;
@@ -142,6 +143,8 @@ public class Page2 : MonoBehaviour {
 			GUI.skin.box.normal.background = page2SkinESP;
 		} else if (GlobalController.global.globalVariables.language == "Portugues") {
 			GUI.skin.box.normal.background = page2SkinBR;
+		} else if (GlobalController.global.globalVariables.language == "English") {
+			GUI.skin.box.normal.background = page2SkinENG;
 		}
 		// Because the box moves with boxPos, the whole page slides as one piece.
 		GUI.Box (new Rect(boxPos, 0, Screen.width, Screen.height), "");
@@ -180,6 +183,7 @@ public class Page2 : MonoBehaviour {
 			// Page2 slides out to the right as Page1 returns from the left via prevPage.
 			moveAway = true;
 			Page1.page1.prevPage = true;
+			Page1.page1.nextPage = false;
 		}
 	}
 }

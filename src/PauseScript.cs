@@ -9,6 +9,7 @@ public class PauseScript : MonoBehaviour
 	public GUISkin pauseSkin;
 	public Texture2D pauseSkinESP;
 	public Texture2D pauseSkinBR;
+	public Texture2D pauseSkinENG;
 	public Texture2D[] difficulty;							// Easy, Basic, Tough
 	public Texture2D[] difficultyESP;						// Easy, Basic, Tough
 	public Texture2D watches;
@@ -97,12 +98,14 @@ public class PauseScript : MonoBehaviour
 	{
 		GUI.skin = pauseSkin;
 
-		// English keeps the skin's default background; only Spanish and Portuguese swap it. The
-		// skin asset is shared, so the swapped texture stays on it for later frames.
+		// The skin asset is shared, so the swapped texture stays on it for later frames; each
+		// language sets its own.
 		if(GlobalController.global.globalVariables.language == "Espanol")
 			GUI.skin.box.normal.background = pauseSkinESP;
 		else if(GlobalController.global.globalVariables.language == "Portugues")
 			GUI.skin.box.normal.background = pauseSkinBR;
+		else if(GlobalController.global.globalVariables.language == "English")
+			GUI.skin.box.normal.background = pauseSkinENG;
 
 
 		// Font sizes scale with width only, e.g. 34 * 0.667 truncates to 22 on a 1280-wide screen.

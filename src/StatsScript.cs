@@ -15,6 +15,7 @@ public class StatsScript : MonoBehaviour {
 	public GUISkin statsSkin;
 	public Texture2D statsSkinESP;
 	public Texture2D statsSkinBR;
+	public Texture2D statsSkinENG;
 	public Texture2D backButton;
 	/// <summary>
 	/// Pixel scale relative to a 1080-pixel-tall layout; 720 pixels tall gives 0.667.
@@ -94,8 +95,7 @@ public class StatsScript : MonoBehaviour {
 			}
 		}
 
-		// If moveAway and moveBack are both set, the two steps cancel and neither stop test is
-		// reached unless the backdrop already sits at its end.
+		// The buttons that set one flag clear the other, so the two steps never cancel.
 		if(moveBack)
 		{
 			boxPos -= 1000 * Time.deltaTime;
@@ -120,8 +120,8 @@ public class StatsScript : MonoBehaviour {
 		// the English branch.
 		if(GlobalController.global.globalVariables.language == "Espanol")
 		{
-			// This changes the shared skin asset itself, not a copy. The English branch never
-			// resets the background, so it keeps whichever texture was set last.
+			// This changes the shared skin asset itself, not a copy, so each branch sets its own
+			// background.
 			GUI.skin.box.normal.background = statsSkinESP;
 			// The font scales with width only. On a screen with a different aspect ratio the text
 			// can overflow the rows, which are scaled by height.
@@ -228,7 +228,7 @@ public class StatsScript : MonoBehaviour {
 		}
 		else
 		{
-			// No background is assigned here, so the box uses whatever the skin currently holds.
+			GUI.skin.box.normal.background = statsSkinENG;
 			GUI.skin.label.fontSize = (int)(40 * horizontalSpace);
 			GUI.Box(new Rect(boxPos,0,Screen.width,Screen.height), string.Empty);
 			GUI.Label (new Rect(globalLeft, Screen.height/4, 500 * horizontalSpace, 100 * verticalSpace), "Max RPS: " + GlobalController.global.globalVariables.maxRPS);
@@ -279,10 +279,12 @@ public class StatsScript : MonoBehaviour {
 		if(GUI.Button(new Rect(backLeft, 15 * verticalSpace, 92 * horizontalSpace, 151 * verticalSpace), backButton) )
 		{
 			SoundEffectsHelper.Instance.MakeTurnPageSound();
-			// This starts the slide off the screen. The other controller's moveBack flag brings
-			// its own view back in parallel.
+			// This starts the slide off the screen, or turns a slide in around. The other
+			// controller's moveBack flag brings its own view back in parallel.
 			moveAway = true;
+			moveBack = false;
 			MainButtonsScript.controller.moveBack = true;
+			MainButtonsScript.controller.moveAway = false;
 		}
 	}
 }

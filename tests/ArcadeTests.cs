@@ -167,6 +167,14 @@ public class ArcadeTests : Play
 		Assert.True(Shows("tap4"));
 		Assert.Equal(Rps(), text.text);
 		Assert.False(fire.enableEmission);
+		// A touch held on the drink button drinks once.
+		Engine.Touch(new Vector2(97, 97));
+		for (int i = 0; i < 60; i++)
+		{
+			Frames();
+			Engine.Hold(new Vector2(97, 97));
+		}
+		Assert.Equal(1, Engine.Log.Count(l => l == "Sound: soda at volume 1"));
 		for (int i = 0; i < 100; i++)
 		{
 			Engine.Touch(new Vector2(97, 97));
@@ -332,7 +340,7 @@ public class ArcadeTests : Play
 		Assert.Null(GameObject.Find("Camaron"));
 		Assert.True(Shows("Game Over!") && door.bools["CamaronReach"]);
 		Assert.Null(GameObject.Find("Smoke"));
-		Assert.False(boss.enabled);
+		Assert.True(boss == null);
 		Assert.Equal(new Vector3(40, -4, 0), GameObject.Find("Hydrant").transform.position);
 		Transform third = GameObject.Find("building2").transform;
 		Assert.Equal(new Vector3(42, float.Parse(third.gameObject.tag), 5), third.position);

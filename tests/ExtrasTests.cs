@@ -35,7 +35,12 @@ public class ExtrasTests : Play
 			p.backButton = Tex("p2Back");
 		});
 		Add<ShrimpReloadedScript>("Shrimp");
-		Add<StatsScript>("Stats", s => s.backButton = Tex("statsBack"));
+		Add<StatsScript>("Stats", s =>
+		{
+			s.backButton = Tex("statsBack");
+			s.statsSkin = new GUISkin("stats");
+			(s.statsSkinENG, s.statsSkinESP, s.statsSkinBR) = (Tex("statsBox"), Tex("es statsBox"), Tex("br statsBox"));
+		});
 		Add<Options>("Options", o =>
 		{
 			o.language = Texes("english", "spanish", "portugues");
@@ -79,6 +84,19 @@ public class ExtrasTests : Play
 			Slide(backs[i]);
 			Assert.True(Visible(Menu[i]) && !Visible(backs[i]));
 		}
+		// A tap that turns a slide around midway brings the other screen back.
+		for (int i = 0; i < 4; i++)
+		{
+			ClickGui(Menu[i]);
+			Frames(10);
+			ClickGui(backs[i]);
+			Frames(10);
+			ClickGui(Menu[i]);
+			Frames(10);
+			ClickGui(backs[i]);
+			Frames(100);
+			Assert.True(Visible(Menu[i]) && !Visible(backs[i]));
+		}
 		Assert.Contains("Sound: click at volume 1", Engine.Log);
 		Assert.Contains("Sound: page at volume 1", Engine.Log);
 		ClickGui("back");
@@ -93,6 +111,11 @@ public class ExtrasTests : Play
 		Slide("br achievements");
 		Assert.True(Visible("br a0") && Visible("br a9") && !Visible("br a10"));
 		Assert.False(Shows("a0"));
+		ClickGui("forward");
+		Frames(10);
+		ClickGui("p2Back");
+		Frames(100);
+		Assert.True(Visible("br a0") && !Visible("br a10"));
 		Slide("forward");
 		Assert.True(Visible("br a10") && Visible("br a19") && !Visible("br a0"));
 		Assert.False(Shows("br a12"));
@@ -141,6 +164,9 @@ public class ExtrasTests : Play
 		g.globalVariables.language = "Portugues";
 		Frames();
 		Assert.True(Shows("Tentativas: 0") && Shows("¿MUITO CAFE?") && !Shows("Retries: 0"));
+		g.globalVariables.language = "English";
+		Frames();
+		Assert.True(Shows("statsBox") && Shows("Retries: 0"));
 	}
 
 	[Fact]

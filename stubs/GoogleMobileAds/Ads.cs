@@ -49,5 +49,6 @@ namespace GoogleMobileAds.Api
 		public InterstitialAd(string unitId) { }
 		public bool IsLoaded() => false;
 		public void Show() { }
+		public void Destroy() { }
 	}
 }

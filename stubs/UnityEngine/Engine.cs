@@ -67,6 +67,8 @@ namespace UnityEngine
 		// Input for the next frame. Screen points count from the bottom left, as Input.mousePosition does.
 		public static void Click(float x, float y, int button = 0) { pending.click = true; pending.button = button; pending.mouse = new Vector3(x, y, 0); }
 		public static void Touch(params Vector2[] points) => pending.touches = points.Select(p => new Touch { position = p, phase = TouchPhase.Began }).ToArray();
+		/// <summary>A touch held since an earlier frame.</summary>
+		public static void Hold(Vector2 point) => pending.touches = new[] { new Touch { position = point, phase = TouchPhase.Stationary } };
 		public static void Press(KeyCode key) => pending.key = key;
 		public static void Shake(Vector3 acceleration) => pending.acceleration = acceleration;
 

@@ -61,7 +61,8 @@ namespace UnityEngine
 			return pressed = true;
 		}
 
-		public static void Box(Rect rect, string text) => Keep("Box", rect, text);
+		/// <summary>A box without text keeps the name of the skin's box background.</summary>
+		public static void Box(Rect rect, string text) => Keep("Box", rect, string.IsNullOrEmpty(text) ? current?.box.normal.background?.name : text);
 		public static void Label(Rect rect, string text) => Keep("Label", rect, text);
 		public static void DrawTexture(Rect rect, Texture image) => Keep("Texture", rect, image?.name);
 		public static void DrawTexture(Rect rect, Texture image, ScaleMode mode) => Keep("Texture", rect, image?.name);

@@ -90,6 +90,6 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { None = 0, Space = 32 }
-	public enum TouchPhase { Began }
+	public enum TouchPhase { Began, Stationary }
 	public enum ScaleMode { StretchToFill }
 }
