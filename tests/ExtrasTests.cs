@@ -64,10 +64,10 @@ public class ExtrasTests : Play
 		return x >= 0 && x < Screen.width;
 	}
 
-	static void Slide(string button)
+	static void Slide(string button, int frames = 100)
 	{
 		ClickGui(button);
-		Frames(100);
+		Frames(frames);
 	}
 
 	[Fact]
@@ -87,14 +87,10 @@ public class ExtrasTests : Play
 		// A tap that turns a slide around midway brings the other screen back.
 		for (int i = 0; i < 4; i++)
 		{
-			ClickGui(Menu[i]);
-			Frames(10);
-			ClickGui(backs[i]);
-			Frames(10);
-			ClickGui(Menu[i]);
-			Frames(10);
-			ClickGui(backs[i]);
-			Frames(100);
+			Slide(Menu[i], 10);
+			Slide(backs[i], 10);
+			Slide(Menu[i], 10);
+			Slide(backs[i]);
 			Assert.True(Visible(Menu[i]) && !Visible(backs[i]));
 		}
 		Assert.Contains("Sound: click at volume 1", Engine.Log);
@@ -111,10 +107,8 @@ public class ExtrasTests : Play
 		Slide("br achievements");
 		Assert.True(Visible("br a0") && Visible("br a9") && !Visible("br a10"));
 		Assert.False(Shows("a0"));
-		ClickGui("forward");
-		Frames(10);
-		ClickGui("p2Back");
-		Frames(100);
+		Slide("forward", 10);
+		Slide("p2Back");
 		Assert.True(Visible("br a0") && !Visible("br a10"));
 		Slide("forward");
 		Assert.True(Visible("br a10") && Visible("br a19") && !Visible("br a0"));
