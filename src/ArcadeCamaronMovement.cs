@@ -89,9 +89,9 @@ public class ArcadeCamaronMovement : MonoBehaviour {
 		return speed;
 	}
 
-	public void setH(float asd)
+	public void setH(float newSpeed)
 	{
-		speed = asd;
+		speed = newSpeed;
 	}
 
 	public void Move(float move)

@@ -51,9 +51,9 @@ public class CamaronMovement : MonoBehaviour {
 		return speed / CityBossController.controller.division;
 	}
 
-	public void setH(float asd)
+	public void setH(float newSpeed)
 	{
-		speed = asd;
+		speed = newSpeed;
 	}
 
 	public void Move(float move)

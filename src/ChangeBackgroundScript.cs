@@ -5,7 +5,6 @@ public class ChangeBackgroundScript : MonoBehaviour
 	public static ChangeBackgroundScript change;
 	
 	public GameObject camaron;
-	private float asd;
 	
 	private void Awake()
 	{
@@ -22,14 +21,12 @@ public class ChangeBackgroundScript : MonoBehaviour
 		{
 			if(camaron.transform.position.z == 0)
 			{
-				asd = camaron.transform.position.x;
-				camaron.transform.position = new Vector3(asd, 1f, 5f);
+				camaron.transform.position = new Vector3(camaron.transform.position.x, 1f, 5f);
 				camaron.transform.localScale = new Vector3(0.25f, 0.25f, 1f);
 			}
 			else
 			{
-				asd = camaron.transform.position.x;
-				camaron.transform.position = new Vector3(asd, -5, 0);
+				camaron.transform.position = new Vector3(camaron.transform.position.x, -5, 0);
 				camaron.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
 			}
 		}

@@ -32,7 +32,7 @@ public class ControllerScript : MonoBehaviour {
 	
 	public GameObject camaron;
 	public GameObject music;
-	private AudioSource unturned;
+	private AudioSource backMusic;
 	
 	private void Awake() {
 		// Keeps one controller; a duplicate destroys itself, though the rest of Awake still runs.
@@ -47,7 +47,7 @@ public class ControllerScript : MonoBehaviour {
 		scaleReductionRatio = 25f / 6f;
 		/* CONSIGUE REDUCCION DEPENDIENDO DE LA RAZON */
 		
-		unturned = music.GetComponent<AudioSource>();
+		backMusic = music.GetComponent<AudioSource>();
 		
 		if(MusicScript.music != null)
 		{
@@ -66,9 +66,9 @@ public class ControllerScript : MonoBehaviour {
 	}
 	
 	private void Start() {
-		unturned.audio.Play();
+		backMusic.audio.Play();
 		// Music starts 62 seconds into the track.
-		unturned.audio.time = 62;
+		backMusic.audio.time = 62;
 	}
 	
 	private void Update() {

@@ -34,7 +34,7 @@ public class Platformer2DUserControl : MonoBehaviour
 	public float getH(){
 		return h / ControllerScript.cityController.division;				// Here is how we can modify the speed of the character
 	}
-	public void setH(float asd){												// If you do setH(10) you can reset the character's speed to 10
-		h = asd;
+	public void setH(float newSpeed){												// If you do setH(10) you can reset the character's speed to 10
+		h = newSpeed;
 	}
 }

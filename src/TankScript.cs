@@ -8,7 +8,7 @@ public class TankScript : MonoBehaviour {
 	public float waitTime = 0.5f;
 	public float speed = 5;
 	Vector3 shootPos;
-	int swag;
+	int panIndex;
 	ParticleSystem[] shoots;
 
 	void Awake()
@@ -50,16 +50,16 @@ public class TankScript : MonoBehaviour {
 		int i =0;
 		while(i < 100)
 		{
-			swag = UnityEngine.Random.Range(0,fryingPan.Length);
-			fryingPan[swag].name = "Friyng Pan"+i;
+			panIndex = UnityEngine.Random.Range(0,fryingPan.Length);
+			fryingPan[panIndex].name = "Friyng Pan"+i;
 			// Pan 0 fires from the upper lane (y -1, z 5) with emitter 0. Every other pan fires
 			// from the lower lane (z 0) with emitter 2, which matches the z check in
 			// FryingPanScript.
-			if(swag == 0)
+			if(panIndex == 0)
 			{
 				shootPos = new Vector3(gameObject.transform.position.x+12,-1,5);
 				shoots[0].Play ();
-				Instantiate(fryingPan[swag],shootPos,Quaternion.identity);
+				Instantiate(fryingPan[panIndex],shootPos,Quaternion.identity);
 				yield return new WaitForSeconds(waitTime/2);
 				shoots[0].Stop ();
 			}
@@ -67,7 +67,7 @@ public class TankScript : MonoBehaviour {
 			{
 				shootPos = new Vector3(gameObject.transform.position.x+12,-5,0);
 				shoots[2].Play ();
-				Instantiate(fryingPan[swag],shootPos,Quaternion.identity);
+				Instantiate(fryingPan[panIndex],shootPos,Quaternion.identity);
 				yield return new WaitForSeconds(waitTime/2);
 				shoots[2].Stop ();
 			}
