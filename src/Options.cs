@@ -35,8 +35,8 @@ public class Options : MonoBehaviour {
 		options = this;
 		// Layout is authored for 1920x1080; every pixel constant is multiplied by these ratios. On
 		// a 1280x720 screen both are about 0.667, so a 394-wide button draws about 263 wide.
-		horizontalSpace = (float)Screen.width/(float)1920;
-		verticalSpace = (float)Screen.height/(float)1080;
+		horizontalSpace = Screen.width/1920f;
+		verticalSpace = Screen.height/1080f;
 	}
 
 	// Use this for initialization
@@ -82,7 +82,7 @@ public class Options : MonoBehaviour {
 				languageLeft[i] += 1000 * Time.deltaTime;
 			}
 			for (int i=0; i<musicLeft.Length;i++){
-				musicLeft[i] += 1000 * Time.deltaTime;;
+				musicLeft[i] += 1000 * Time.deltaTime;
 			}
 			if (boxPos >= Screen.width){
 				moveAway = false;
@@ -132,39 +132,39 @@ public class Options : MonoBehaviour {
 		if (GlobalController.global.globalVariables.language == "English") {
 			// The current language is drawn with its highlighted texture and its button result is
 			// ignored, so clicking it does nothing.
-			GUI.Button (new Rect (languageLeft[0], languageTop, 394 * horizontalSpace, 112 * verticalSpace), languageHigh[0]);
-			if (GUI.Button (new Rect (languageLeft [1], languageTop, 394 * horizontalSpace, 112 * verticalSpace), language [1])) {
+			GUI.Button (new Rect (languageLeft[0], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), languageHigh[0]);
+			if (GUI.Button (new Rect (languageLeft [1], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), language [1])) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.language = "Espanol";
 				GlobalController.global.Save ();
 			}
-			if (GUI.Button (new Rect (languageLeft [2], languageTop, 394 * horizontalSpace, 112 * verticalSpace), language [2])) {
+			if (GUI.Button (new Rect (languageLeft [2], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), language [2])) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.language = "Portugues";	
 				GlobalController.global.Save ();
 			}
 		}
 		if (GlobalController.global.globalVariables.language == "Espanol") {
-			GUI.Button (new Rect (languageLeft[1], languageTop, 394 * horizontalSpace, 112 * verticalSpace), languageHigh[1]);
-			if (GUI.Button (new Rect (languageLeft [0], languageTop, 394 * horizontalSpace, 112 * verticalSpace), language [0])) {
+			GUI.Button (new Rect (languageLeft[1], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), languageHigh[1]);
+			if (GUI.Button (new Rect (languageLeft [0], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), language [0])) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.language = "English";
 				GlobalController.global.Save ();
 			}
-			if (GUI.Button (new Rect (languageLeft [2], languageTop, 394 * horizontalSpace, 112 * verticalSpace), language [2])) {
+			if (GUI.Button (new Rect (languageLeft [2], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), language [2])) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.language = "Portugues";	
 				GlobalController.global.Save ();
 			}
 		}
 		if (GlobalController.global.globalVariables.language == "Portugues") {
-			GUI.Button (new Rect (languageLeft[2], languageTop, 394 * horizontalSpace, 112 * verticalSpace), languageHigh[2]);
-			if (GUI.Button (new Rect (languageLeft [1], languageTop, 394 * horizontalSpace, 112 * verticalSpace), language [1])) {
+			GUI.Button (new Rect (languageLeft[2], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), languageHigh[2]);
+			if (GUI.Button (new Rect (languageLeft [1], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), language [1])) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.language = "Espanol";
 				GlobalController.global.Save ();
 			}
-			if (GUI.Button (new Rect (languageLeft [0], languageTop, 394 * horizontalSpace, 112 * verticalSpace), language [0])) {
+			if (GUI.Button (new Rect (languageLeft [0], languageTop, languageWidth * horizontalSpace, languageHeight * verticalSpace), language [0])) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.language = "English";	
 				GlobalController.global.Save ();
@@ -174,13 +174,13 @@ public class Options : MonoBehaviour {
 		// The music and sound buttons share one pair of textures. The highlighted texture means
 		// the setting is on, and each click flips the setting and saves it immediately.
 		if (GlobalController.global.globalVariables.musicEnabled) {	
-			if (GUI.Button (new Rect(musicLeft[0], musicTop, 113 * horizontalSpace, 105 * verticalSpace), musicButtonHigh)) {
+			if (GUI.Button (new Rect(musicLeft[0], musicTop, musicWidth * horizontalSpace, musicHeight * verticalSpace), musicButtonHigh)) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.musicEnabled = false;
 				GlobalController.global.Save ();
 			}
 		} else {
-			if (GUI.Button (new Rect(musicLeft[0], musicTop, 113 * horizontalSpace, 105 * verticalSpace), musicButton)) {
+			if (GUI.Button (new Rect(musicLeft[0], musicTop, musicWidth * horizontalSpace, musicHeight * verticalSpace), musicButton)) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.musicEnabled = true;
 				GlobalController.global.Save ();
@@ -188,13 +188,13 @@ public class Options : MonoBehaviour {
 		}
 
 		if (GlobalController.global.globalVariables.soundsEnabled) {	
-			if (GUI.Button (new Rect(musicLeft[1], musicTop, 113 * horizontalSpace, 105 * verticalSpace), musicButtonHigh)) {
+			if (GUI.Button (new Rect(musicLeft[1], musicTop, musicWidth * horizontalSpace, musicHeight * verticalSpace), musicButtonHigh)) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.soundsEnabled = false;
 				GlobalController.global.Save ();
 			}
 		} else {
-			if (GUI.Button (new Rect(musicLeft[1], musicTop, 113 * horizontalSpace, 105 * verticalSpace), musicButton)) {
+			if (GUI.Button (new Rect(musicLeft[1], musicTop, musicWidth * horizontalSpace, musicHeight * verticalSpace), musicButton)) {
 				SoundEffectsHelper.Instance.MakeButtonSound();
 				GlobalController.global.globalVariables.soundsEnabled = true;
 				GlobalController.global.Save ();

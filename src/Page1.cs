@@ -33,8 +33,8 @@ public class Page1 : MonoBehaviour {
 	// Use this for initialization
 	void Awake (){
 		page1 = this;
-		horizontalSpace = (float)Screen.width/(float)1920;
-		verticalSpace = (float)Screen.height/(float)1080;
+		horizontalSpace = Screen.width/1920f;
+		verticalSpace = Screen.height/1080f;
 		// A fresh ten-slot array is made here, so the per-language arrays must each hold at least
 		// ten textures. The language is read only once, in Awake, so changing it later does not
 		// swap the tiles. Tiles for unlocked achievements are then set to null by

@@ -31,8 +31,8 @@ public class Page2 : MonoBehaviour {
 	// Use this for initialization
 	void Awake (){
 		page2 = this;
-		horizontalSpace = (float)Screen.width/(float)1920;
-		verticalSpace = (float)Screen.height/(float)1080;
+		horizontalSpace = Screen.width/1920f;
+		verticalSpace = Screen.height/1080f;
 		// Slots are filled here in Awake, so ShrimpReloadedScript can null out unlocked entries in
 		// its Start.
 		achievements = new Texture2D[10];
